@@ -52,13 +52,11 @@ public class KillStreak
 
         if (Settings.ToggleKillStreaks.Value)
         {
-            int currentStreak = streak;
             // A message is sent only when a key equals the count exactly. With duplicate keys the
             // first one wins.
-            if (Database.KillStreaks.Any(k => k.Key == currentStreak))
+            if (Database.KillStreaks.Any(k => k.Key == streak))
             {
-                KillToMessagePair pair = Database.KillStreaks.First(k => k.Key == currentStreak);
-                string message = pair.Value;
+                string message = Database.KillStreaks.First(k => k.Key == streak).Value;
                 message = Broadcast.ProcessUser("killer", message, player.User.Read<User>(), player);
                 message = Broadcast.ProcessUser("died", message, killed, PlayerService.PlayerFromUser(killed));
                 ChatUtil.SystemSendAll(message);
@@ -66,11 +64,9 @@ public class KillStreak
         }
         if (Settings.ToggleMultiKills.Value)
         {
-            int currentMulti = multi;
-            if (Database.MultiKills.Any(m => m.Key == currentMulti))
+            if (Database.MultiKills.Any(m => m.Key == multi))
             {
-                KillToMessagePair pair = Database.MultiKills.First(m => m.Key == currentMulti);
-                string message = pair.Value;
+                string message = Database.MultiKills.First(m => m.Key == multi).Value;
                 message = Broadcast.ProcessUser("killer", message, player.User.Read<User>(), player);
                 message = Broadcast.ProcessUser("died", message, killed, PlayerService.PlayerFromUser(killed));
                 ChatUtil.SystemSendAll(message);
